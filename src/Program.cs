@@ -50,11 +50,17 @@ namespace Mivilix.CapeOpenToolkit.RegUnitAsm
 			unitFullName = args[1];
 
 			//Aufrufen der Routine
-			COMRegistryInfoWriter x = new COMRegistryInfoWriter(assemblyFile, unitFullName);
-			x.Write(outFile);
+			try
+			{
+				COMRegistryInfoWriter x = new COMRegistryInfoWriter(assemblyFile, unitFullName);
+				x.Write(outFile);
 
-			outFile.Flush();
-			outFile.Close();
+				outFile.Flush();
+			}
+			finally
+			{
+				outFile.Close();
+			}
 			// Opening the .reg file hands it to the shell, which offers to import the registration
 			// into the registry.
 			Process.Start(workingDir + "\\RegistrationInfo.reg");
