@@ -52,8 +52,8 @@ namespace Mivilix.CapeOpenToolkit.RegUnitAsm
 			//Aufrufen der Routine
 			try
 			{
-				COMRegistryInfoWriter x = new COMRegistryInfoWriter(assemblyFile, unitFullName);
-				x.Write(outFile);
+				COMRegistryInfoWriter writer = new COMRegistryInfoWriter(assemblyFile, unitFullName);
+				writer.Write(outFile);
 
 				outFile.Flush();
 			}
